@@ -71,19 +71,19 @@ namespace Tests
             return clone;
         }
 
-        /// <summary>Runs that many seconds, removing the spawned monsters each second so that none ends the level.</summary>
-        internal static void Survive(float seconds)
+        /// <summary>Runs that many seconds, removing the spawner's monsters (bosses and those spared aside) each second so that none ends the level.</summary>
+        internal static void Survive(float seconds, params GameObject[] spare)
         {
-            for (int i = 0; i < seconds; i++)
+            for (float left = seconds; left > 0.001f; left -= 1)
             {
                 foreach (guaishou monster in Monsters())
                 {
-                    if (monster.GetComponent<boss1>() == null && monster.GetComponent<boss2>() == null)
+                    if (monster.GetComponent<boss1>() == null && monster.GetComponent<boss2>() == null && Array.IndexOf(spare, monster.gameObject) < 0)
                     {
                         UnityEngine.Object.Destroy(monster.gameObject);
                     }
                 }
-                Player.Run(1);
+                Player.Run(Math.Min(1, left));
             }
         }
 
