@@ -310,7 +310,7 @@ namespace Example
             for (int i = 1; i <= points; i++)
             {
                 float angle = 2 * System.MathF.PI * i / points;
-                Ui.Obj(i.ToString(), boss, 150 * System.MathF.Cos(angle), 150 * System.MathF.Sin(angle));
+                Ui.Obj(i.ToString(), boss, 100 * System.MathF.Cos(angle), 100 * System.MathF.Sin(angle));
             }
             Ui.Picture(boss, "siwangtexiao", 0, 0, false);
             return boss;
