@@ -137,6 +137,37 @@ namespace Tests
         }
 
         [Fact]
+        public void EachNoteMovesBouncesAndHitsWithItsWeaponLevel()
+        {
+            Game.Level();
+            anniu button = Game.Get<anniu>("huabu/anniuzu/3");
+            string at = "huabu/anniuzu/3/shengchengdian";
+            tongji.shili.dengji[2] = 6;
+            GameObject rising = Game.Spawn(button.yinfu, at, 0, 0);
+            GameObject bouncing = Game.Spawn(button.yinfu2, at, 330, -100);
+            GameObject leftward = Game.Spawn(button.yinfu3, at, -100, -200);
+            GameObject spread = Game.Spawn(button.yinfu4, at, 100, -300);
+            GameObject spinning = Game.Spawn(button.yinfu5, at, -200, 100);
+            GameObject target = SpawnMonster(1, 0, 150, 10);
+            Game.Survive(0.5f, target);
+
+            Assert.True(rising == null);
+            Assert.Equal(9, target.GetComponent<guaishou>().shengming);
+            Assert.Equal(3, bouncing.GetComponent<weili>().yinfuweili);
+            Assert.InRange(bouncing.transform.position.x, 280, 320);
+            Assert.InRange(bouncing.transform.position.y, -55, -45);
+            Assert.InRange(leftward.transform.position.x, -155, -145);
+            Assert.InRange(leftward.transform.position.y, -155, -145);
+            yinfu4 parts = spread.GetComponent<yinfu4>();
+            Assert.InRange(parts.yinfu41.transform.position.y, -205, -195);
+            Assert.InRange(parts.yinfu42.transform.position.x, 120, 130);
+            Assert.InRange(parts.yinfu43.transform.position.x, 70, 80);
+            Assert.Equal(new Vector3(-200, 100, 0), spinning.transform.position);
+            Game.Survive(0.5f);
+            Assert.True(spinning == null);
+        }
+
+        [Fact]
         public void MuteInTheLevelDimsThePauseButtonAndKeepsTheMenuChoice()
         {
             Game.Menu();

@@ -80,19 +80,28 @@ namespace Tests
         {
             Game.Level();
             nengliangqiu orb = DropOrb();
-            orb.suijishu = 4;
+            bool four = Slot(2, 1).sprite.name != "huang";
+            orb.suijishu = four ? 4 : 1;
             Game.Tap(Orbs + "/nengliangqiu(Clone)");
             Game.Tap("huabu/anniuzu/2");
             Assert.True(orb == null);
             Assert.Equal(0, kongzhi.shili.nengliangqiuzhuangtai);
             Assert.True(Slot(2, 2).gameObject.activeSelf);
-            Assert.Equal("huang", Slot(2, 2).sprite.name);
+            Assert.Equal(four ? "huang" : "hong", Slot(2, 2).sprite.name);
             Assert.Contains("[sound] yinxiao14", Game.Output);
+
+            HashSet<string> played = new HashSet<string>();
+            for (int frame = 0; frame < 130; frame++)
+            {
+                Player.Frame();
+                played.UnionWith(Game.Under(Game.Find("huabu/anniuzu/2/shengchengdian").transform).Select(t => t.gameObject.name));
+            }
+            Assert.Contains(four ? "yinfu4(Clone)" : "yinfu(Clone)", played);
 
             Game.Tap("huabu/anniuzu/2");
             Assert.False(Slot(2, 2).gameObject.activeSelf);
-            Assert.True(Game.Find("huabu/bisha/bisha4(Clone)") != null);
-            Assert.Contains("[sound] yinxiao7", Game.Output);
+            Assert.True(Game.Find(four ? "huabu/bisha/bisha4(Clone)" : "huabu/bisha/bisha1(Clone)") != null);
+            Assert.Contains(four ? "[sound] yinxiao7" : "[sound] yinxiao8", Game.Output);
         }
 
         [Fact]
