@@ -259,17 +259,17 @@ namespace Tests
                 foreach (Transform note in Game.Under(drawn))
                 {
                     notes.Add(note);
-                    atPointer |= Mathf(note.position.x, 0) && Mathf(note.position.y, 260);
+                    atPointer |= Near(note.position.x, 0) && Near(note.position.y, 260);
                 }
             }
             Assert.InRange(notes.Count, 4, 5);
             Assert.True(atPointer);
-            Assert.True(notes.Any(n => n != null && n.localScale.x < 1));
+            Assert.Contains(notes, n => n != null && n.localScale.x < 1);
             Player.Run(0.4f);
             Assert.Equal(0, drawn.childCount);
         }
 
-        private static bool Mathf(float a, float b) => System.Math.Abs(a - b) < 0.01f;
+        private static bool Near(float a, float b) => System.Math.Abs(a - b) < 0.01f;
 
         [Fact]
         public void ABossStopsTheSpawnsSummonsDiesUnderFiveHundredAndSpawnsResume()

@@ -238,11 +238,11 @@ namespace Example
         {
             GameObject[] monsters =
             {
-                Monster("guaishou1", 4, 120, typeof(kongzhiguaishou)),
-                Monster("guaishou2", 3, 120, typeof(kongzhiguaishou), typeof(xiaoguaishou2)),
-                Monster("guaishou3", 2, 30, typeof(xiaoguaishou6)),
-                Monster("guaishou4", 1, 30, typeof(xiaoguaishou8)),
-                Monster("guaishou5", 5, 30, typeof(xiaoguaishou9)),
+                Monster("guaishou1", 4, 120, m => m.AddComponent<kongzhiguaishou>()),
+                Monster("guaishou2", 3, 120, m => m.AddComponent<kongzhiguaishou>(), m => m.AddComponent<xiaoguaishou2>()),
+                Monster("guaishou3", 2, 30, m => m.AddComponent<xiaoguaishou6>()),
+                Monster("guaishou4", 1, 30, m => m.AddComponent<xiaoguaishou8>()),
+                Monster("guaishou5", 5, 30, m => m.AddComponent<xiaoguaishou9>()),
             };
             for (int i = 1; i <= 10; i++)
             {
@@ -257,11 +257,11 @@ namespace Example
                 (s.zuobiao1, s.zuobiao2, s.zuobiao3, s.zuobiao4, s.zuobiao5) = (at[0], at[1], at[2], at[3], at[4]);
             }
 
-            GameObject panpanlong = Monster("xiaoguaishou7", 2, 30, typeof(xiaoguaishou7));
+            GameObject panpanlong = Monster("xiaoguaishou7", 2, 30, m => m.AddComponent<xiaoguaishou7>());
             panpanlong.GetComponent<BoxCollider2D>().isTrigger = false;
-            GameObject dashuiniu = Monster("xiaoguaishou5", 3, 120, typeof(kongzhiguaishou), typeof(xiaoguaishou5));
+            GameObject dashuiniu = Monster("xiaoguaishou5", 3, 120, m => m.AddComponent<kongzhiguaishou>(), m => m.AddComponent<xiaoguaishou5>());
             dashuiniu.GetComponent<xiaoguaishou5>().fuwuti = dashuiniu.GetComponent<Image>();
-            GameObject xiaojingang = Monster("xiaoguaishou10", 5, 120, typeof(kongzhiguaishou), typeof(xiaoguaishou10));
+            GameObject xiaojingang = Monster("xiaoguaishou10", 5, 120, m => m.AddComponent<kongzhiguaishou>(), m => m.AddComponent<xiaoguaishou10>());
             xiaojingang.GetComponent<BoxCollider2D>().isTrigger = false;
 
             GameObject bossPoint = Ui.Obj("shengchengboos", spawner);
@@ -285,7 +285,7 @@ namespace Example
         private static Transform Point(GameObject bossPoint, int i) => Ui.Obj("shuimudajun" + i, bossPoint, Lanes[i - 1]).transform;
 
         /// <summary>A monster: Image, a trigger tagged "guaishou", its health and lifetime, then its movers.</summary>
-        private static GameObject Monster(string name, float health, int lifetime, params System.Type[] movers)
+        private static GameObject Monster(string name, float health, int lifetime, params System.Action<GameObject>[] movers)
         {
             GameObject monster = Player.Prefab(name);
             monster.tag = "guaishou";
@@ -294,9 +294,9 @@ namespace Example
             guaishou g = monster.AddComponent<guaishou>();
             g.shengming = health;
             g.xiaohuishijian = lifetime;
-            foreach (System.Type mover in movers)
+            foreach (System.Action<GameObject> mover in movers)
             {
-                typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(mover).Invoke(monster, null);
+                mover(monster);
             }
             return monster;
         }
