@@ -242,7 +242,7 @@ namespace Example
                 Monster("guaishou2", 3, 120, m => m.AddComponent<kongzhiguaishou>(), m => m.AddComponent<xiaoguaishou2>()),
                 Monster("guaishou3", 2, 30, m => m.AddComponent<xiaoguaishou6>()),
                 Monster("guaishou4", 1, 30, m => m.AddComponent<xiaoguaishou8>()),
-                Monster("guaishou5", 5, 30, m => m.AddComponent<xiaoguaishou9>()),
+                Monster("guaishou5", 4, 30, m => m.AddComponent<xiaoguaishou9>()),
             };
             for (int i = 1; i <= 10; i++)
             {
