@@ -48,7 +48,7 @@ namespace Example
             return true;
         }
 
-        /// <summary>The scene's name, each active Text (path: text) and each active Button (path).</summary>
+        /// <summary>The scene's name, each active Text (path: text), Button (path), monster (path at screen X,Y) and Image with a sprite (path: sprite).</summary>
         public static string Screen()
         {
             StringBuilder screen = new StringBuilder("scene " + Player.SceneName + "\n");
@@ -73,6 +73,18 @@ namespace Example
             if (t.GetComponent<Button>() != null)
             {
                 screen.Append("  button ").Append(path).Append('\n');
+            }
+            if (t.gameObject.tag == "guaishou")
+            {
+                Vector3 at = t.position;
+                screen.Append("  monster ").Append(path).Append(" at ")
+                    .Append((int)Math.Round(at.x + RectTransformUtility.ScreenWidth / 2)).Append(',')
+                    .Append((int)Math.Round(at.y + RectTransformUtility.ScreenHeight / 2)).Append('\n');
+            }
+            Image image = t.GetComponent<Image>();
+            if (image != null && image.sprite != null)
+            {
+                screen.Append("  image ").Append(path).Append(": ").Append(image.sprite.name).Append('\n');
             }
             for (int i = 0; i < t.childCount; i++)
             {
