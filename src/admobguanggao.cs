@@ -13,7 +13,7 @@ public class admobguanggao : MonoBehaviour
     public RewardBasedVideoAd rewardbasedvideo;
 
     /// <summary>
-    /// 1 until the first interstitial is shown, so the first request has no previous ad to destroy.
+    /// 1 until the first interstitial is requested, so the first request has no previous ad to destroy.
     /// </summary>
     private int cheyezhanshiguoma = 1;
     public int quedingguanka;
@@ -23,6 +23,9 @@ public class admobguanggao : MonoBehaviour
         shili = this;
         RequestInterstitial();
         RequestRewardBasedVideo();
+        // Subscribed once: the video object is shared, so every later request keeps these handlers.
+        rewardbasedvideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+        rewardbasedvideo.OnAdClosed += HandleRewardBasedVideoClosed;
     }
     private void RequestInterstitial()
     {
@@ -34,6 +37,7 @@ public class admobguanggao : MonoBehaviour
             interstitial = new InterstitialAd(adUnitId);
             AdRequest request = new AdRequest.Builder().Build();
             interstitial.LoadAd(request);
+            cheyezhanshiguoma = 0;
     }
 
     public void xianshichaye()
@@ -66,9 +70,19 @@ public class admobguanggao : MonoBehaviour
         if (rewardbasedvideo.IsLoaded())
         {
             rewardbasedvideo.Show();
-            // The reward is granted immediately after Show, not when the video finishes.
-            zengjiajinbi(tongji.shili.guanggaojiajinbi, quedingguanka);
         }
+    }
+
+    // The reward is granted only when the video has been watched to the end.
+    private void HandleRewardBasedVideoRewarded(object sender, Reward args)
+    {
+        zengjiajinbi(tongji.shili.guanggaojiajinbi, quedingguanka);
+    }
+
+    // A closed video is requested again, so that the next one can be shown.
+    private void HandleRewardBasedVideoClosed(object sender, System.EventArgs args)
+    {
+        RequestRewardBasedVideo();
     }
 
     /// <summary>

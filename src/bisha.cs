@@ -43,7 +43,7 @@ public class bisha : MonoBehaviour
         Invoke("wuxianoujiashu", 0.4f);
         Invoke("wuxianoujiashu", 0.6f);
         Invoke("wuxianoujiashu", 0.8f);
-        Invoke("wuxianoujiashu", 0.1f);
+        Invoke("wuxianoujiashu", 1f);
 
         Invoke("wuxianoujiashu",1.2f);
         Invoke("wuxianoujiashu",1.4f);

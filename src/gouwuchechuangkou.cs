@@ -63,8 +63,8 @@ public class gouwuchechuangkou : MonoBehaviour {
     }
 
     /// <summary>
-    /// Each success handler adds its coin pack, then schedules the box to close in 2 seconds; pack
-    /// 1 adds 10000.
+    /// Each success handler adds its coin pack, cancels the pending timeout text, then schedules the
+    /// box to close in 2 seconds; pack 1 adds 10000.
     /// </summary>
     public void goumaidaojuchenggong1()
     {
@@ -73,6 +73,7 @@ public class gouwuchechuangkou : MonoBehaviour {
         PlayerPrefs.SetInt("jinbi", s);
         gengxinguaishoubi();
         shouhouwenzi.text = "成功！怪兽币+10000";
+        CancelInvoke("chaoshi");
         Invoke("shaohouguanbi", 2f);
         yy.shili.bf18();
     }
@@ -83,6 +84,7 @@ public class gouwuchechuangkou : MonoBehaviour {
         PlayerPrefs.SetInt("jinbi", s);
         gengxinguaishoubi();
         shouhouwenzi.text = "成功！怪兽币+20000";
+        CancelInvoke("chaoshi");
         Invoke("shaohouguanbi", 2f);
         yy.shili.bf18();
     }
@@ -93,6 +95,7 @@ public class gouwuchechuangkou : MonoBehaviour {
         PlayerPrefs.SetInt("jinbi", s);
         gengxinguaishoubi();
         shouhouwenzi.text = "成功！怪兽币+30000";
+        CancelInvoke("chaoshi");
         Invoke("shaohouguanbi", 2f);
         yy.shili.bf18();
     }

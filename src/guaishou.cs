@@ -7,6 +7,7 @@ public class guaishou : MonoBehaviour
     public int sudu;
     public int xiaohuishijian = 30;
     Vector4 yanse,dangqianyanse;
+    bool siwang;
     // Start is called before the first frame update
     void Start()
     {
@@ -34,8 +35,10 @@ public class guaishou : MonoBehaviour
     public void jianshengming(int i)
     {
         shengming -= i;
-        if (shengming <= 0)
+        // The flag keeps a second hit in the same frame from counting the kill and dropping an orb again.
+        if (shengming <= 0 && !siwang)
         {
+            siwang = true;
             // Destroy is deferred to frame end, so the kill count and orb drop below still run.
             Destroy(gameObject);
             kongzhi.shili.xiaomieguaishoujilu(1);

@@ -50,6 +50,8 @@ public class jindutiao : MonoBehaviour {
                 huakuai.value = xianshijindu / 100;
                 yield return new WaitForEndOfFrame(); 
             }
+            // Waits a frame while the scene loads, so the loop does not hold the frame.
+            yield return new WaitForEndOfFrame();
         }
         jilu = 100;
         while (xianshijindu < jilu)

@@ -19,7 +19,9 @@ public class shengchengdian : MonoBehaviour
 
     private Transform suijizuobiaotr;
     private float shengchengshijian;
-    private float nandu;
+    // Public, so that Instantiate hands the period on to a cloned point, which is started before its
+    // own Start runs.
+    public float nandu;
 
     void Start()
     {

@@ -91,8 +91,12 @@ public class shengchengdianzuobiaogongyong : MonoBehaviour
     }
     void zengjiaguaishou()
     {
-        // i counts up even during a boss, so more points open when spawning resumes.
-        i++;
+        // i counts up even during a boss, so more points open when spawning resumes; it stops at
+        // 51, which enables all 50 points.
+        if (i < shengchengdianshuzu.Length)
+        {
+            i++;
+        }
         quanbutingzhi();
         if (booscunzai == false)
         {
@@ -101,7 +105,7 @@ public class shengchengdianzuobiaogongyong : MonoBehaviour
     }
     void quanbutingzhi()
     {
-        for (int i = 1; i < 50; i++)
+        for (int i = 1; i < 51; i++)
         {
             if (shengchengdianshuzu[i] != null)
             {
@@ -122,7 +126,7 @@ public class shengchengdianzuobiaogongyong : MonoBehaviour
             else
             {
                 // Points past 10 are cloned from the one ten slots earlier, e.g. 11 from 1; the
-                // array holds 51 entries, so i above 51 throws.
+                // array holds 51 entries, so i is kept at 51 or below.
                 shengchengdianshuzu[j] = Instantiate(shengchengdianshuzu[j - 10], transform);
                 shengchengdianshuzu[j].GetComponent<shengchengdian>().kaishishengcheng();
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -103,6 +102,17 @@ namespace Tests
             Player.Run(0.1f);
             Assert.True(low == null);
             Assert.False(Game.Shown(End));
+
+            Game.Survive(0.02f);
+            int kills = kongzhi.shili.xiaomieguaishougongyong;
+            GameObject twice = SpawnMonster(1, 200, 0, 1);
+            for (int i = 0; i < 2; i++)
+            {
+                Game.Spawn(Game.Get<anniu>("huabu/anniuzu/5").yinfu, "huabu/anniuzu/5/shengchengdian", 200, 0);
+            }
+            Player.Frame();
+            Assert.True(twice == null);
+            Assert.Equal(kills + 1, kongzhi.shili.xiaomieguaishougongyong);
             Assert.DoesNotContain("[exception]", Game.Output);
         }
 
@@ -269,11 +279,10 @@ namespace Tests
         [Fact]
         public void GameOverWithoutRecordOfflineAndWithoutVideoAddsNothing()
         {
+            Application.internetReachability = NetworkReachability.NotReachable;
             Game.Level();
             PlayerPrefs.SetInt("zuigaofenjiandan", 50);
             PlayerPrefs.SetInt("jinbi", 100);
-            Application.internetReachability = NetworkReachability.NotReachable;
-            RewardBasedVideoAd.Instance.Show();
             Kill(1);
             EndLevel();
             Player.Run(3.1f);

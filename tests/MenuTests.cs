@@ -70,6 +70,12 @@ namespace Tests
             Assert.Equal("当前数量：1", Game.Text(Equip + "/beijing/2/goumainengliang1/shuliang"));
             Assert.Equal(1, PlayerPrefs.GetInt("shuliang1"));
             Assert.Equal(100, PlayerPrefs.GetInt("jinbi"));
+            Game.Tap(Equip + "/beijing/2/goumainengliang1");
+            Assert.True(Game.Shown(Equip + "/bugou/guanggao"));
+            RewardBasedVideoAd.Instance.WatchedToEnd = false;
+            Game.Tap(Equip + "/bugou/guanggao");
+            Assert.Equal("100", Game.Text(Equip + "/beijing/guaishoubi/1"));
+            Game.Tap(Equip + "/bugou/guanbi");
             Game.Tap(Equip + "/zuofanye");
             Assert.Equal("1", Game.Text(Equip + "/yeshu"));
             Game.Tap(Equip + "/guanbi");
@@ -98,8 +104,8 @@ namespace Tests
         [Fact]
         public void TooFewCoinsOpenTheNoCoinsPanelWithTheVideoOnlyWhenOneIsLoaded()
         {
+            Application.internetReachability = NetworkReachability.NotReachable;
             Game.Menu();
-            RewardBasedVideoAd.Instance.Show();
             Game.Tap("huabu/uikongzhi/zhuangbei");
             Game.Tap(Equip + "/beijing/1/shengjizhuangbei1/shengji");
             Assert.True(Game.Shown(Equip + "/bugou"));

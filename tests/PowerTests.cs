@@ -276,6 +276,9 @@ namespace Tests
         {
             Game.Level("kunnan");
             shengchengdianzuobiaogongyong spawner = Game.Get<shengchengdianzuobiaogongyong>(Spawner);
+            // All fifty points run from the refresh at 20 s; the one at 40 s finds them all.
+            spawner.i = 50;
+            bool fromPoints(guaishou m) => m.transform.parent.parent == spawner.transform && m.transform.parent.name != "shengchengboos";
             Transform minions = Game.Find(Spawner + "/shengchengboos/xiaoguaishoufuwuti").transform;
             float start = Time.time;
             while (minions.childCount == 0 && Time.time - start < 101)
@@ -297,7 +300,9 @@ namespace Tests
                 Player.Frame();
             }
             Assert.True(minions.childCount > 1);
-            Assert.DoesNotContain(Game.Monsters(), m => m.transform.parent.parent == spawner.transform && m.transform.parent.name != "shengchengboos");
+            Player.Run(1.5f);
+            Assert.DoesNotContain(Game.Monsters(), fromPoints);
+            Assert.DoesNotContain("[exception]", Game.Output);
             Vector3 at = boss.transform.localPosition;
             Game.Survive(3, boss.gameObject);
             Assert.NotEqual(at, boss.transform.localPosition);
@@ -310,7 +315,7 @@ namespace Tests
             Game.Survive(0.3f);
             Assert.True(boss == null);
             Player.Run(3.1f);
-            Assert.Contains(Game.Monsters(), m => m.transform.parent.parent == spawner.transform && m.transform.parent.name != "shengchengboos");
+            Assert.Contains(Game.Monsters(), fromPoints);
         }
     }
 }

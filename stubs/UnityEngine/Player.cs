@@ -55,7 +55,7 @@ namespace UnityEngine
         /// <summary>A prefab: kept out of every scene, it never awakes or updates; clones of it do.</summary>
         public static GameObject Prefab(string name) => new GameObject(name, false) { prefab = true };
 
-        /// <summary>Drops everything and loads the first scene.</summary>
+        /// <summary>Drops everything, the ad SDK's shared video too, and loads the first scene.</summary>
         public static void Start(string firstScene)
         {
             foreach (GameObject root in roots.ToArray())
@@ -71,6 +71,7 @@ namespace UnityEngine
             touching.Clear();
             Time.Reset();
             Input.held = false;
+            GoogleMobileAds.Api.RewardBasedVideoAd.Restart();
             Load(firstScene);
         }
 
