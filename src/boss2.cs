@@ -28,7 +28,7 @@ public class boss2 : MonoBehaviour
         boosxiaoguaishengchengdian = new Transform[9];
         duiwei();
         nandushezhi();
-        // Unlike boss1 the interval has no floor; it is read once here.
+        // As in boss1 the interval has a floor of 2 seconds; it is read once here.
         InvokeRepeating("shengchengxiaoguaishou", 1, nandu);
 
         InvokeRepeating("suijizuobiao", 1, 3);
@@ -46,8 +46,12 @@ public class boss2 : MonoBehaviour
         }
         if (tongji.shili.nandu == 1)
         {
-            // With setting 1 the interval reaches zero once shuaguaijianshi is 10.
+            // With setting 1 the raw interval reaches zero once shuaguaijianshi is 10.
             nandu = 10 - boos.shili.shuaguaijianshi;
+        }
+        if (nandu < 2)
+        {
+            nandu = 2;
         }
     }
     // Update is called once per frame

@@ -316,6 +316,12 @@ namespace Tests
             Assert.True(boss == null);
             Player.Run(3.1f);
             Assert.Contains(Game.Monsters(), fromPoints);
+
+            boos summoner = Game.Get<boos>(Spawner + "/shengchengboos");
+            summoner.shuaguaijianshi = 10;
+            summoner.shengchengboos(2);
+            Game.Survive(1.1f);
+            Assert.DoesNotContain("[exception]", Game.Output);
         }
     }
 }
